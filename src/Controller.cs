@@ -120,7 +120,6 @@ public class Controller : MonoBehaviour
 
         if (health <= 0.0f)
         {
-            enemies.SetActive(false);
             healthText.text = string.Empty;
             goldText.text = string.Empty;
             lostText.text = "Game Over.\nYou Lost.";
