@@ -68,8 +68,8 @@ public class Controller : MonoBehaviour
             // multiplied by the magnitude of the bulletSpeed vector
             Vector3 forceDir = transform.forward;
 
-            Rigidbody rb = newBullet.GetComponent<Rigidbody>();
-            rb.velocity = forceDir * bulletSpeed;
+            Rigidbody bulletBody = newBullet.GetComponent<Rigidbody>();
+            bulletBody.velocity = forceDir * bulletSpeed;
         }
         previousValueOfFireAxis = Input.GetAxis("Fire1");
     }
