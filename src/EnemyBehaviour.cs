@@ -18,7 +18,7 @@ public class EnemyBehaviour : MonoBehaviour
         forceDir.Normalize();
         forceDir *= speed;
 
-        Rigidbody rb = this.GetComponent<Rigidbody>();
+        Rigidbody rb = GetComponent<Rigidbody>();
         rb.AddForce(new Vector3(forceDir.x, 0, forceDir.z));
     }
 }
