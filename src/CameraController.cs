@@ -9,17 +9,17 @@ public class CameraController : MonoBehaviour
     void Start()
     {
         // create a vector that describes the displacement between the
-        // Camera and the ball
+        // Camera and the tank
         offset = transform.position - player.transform.position;
     }
 
     // Update is called once per frame
     void LateUpdate()
     {
-        // set the camera position to be ball position + offset
+        // set the camera position to be tank position + offset
         // to create a smooth following behaviour
         // we add a fraction of the displacement to the camera move
-        // to make it follow the ball all the time
+        // to make it follow the tank all the time
         Vector3 target = player.transform.position + offset;
         transform.position = transform.position + (target-transform.position) * 0.1f;
         transform.LookAt(player.transform);
